@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+
+namespace LCT.Service.MessageCommonXcenter.Model
+{
+	//
+	// 摘要:
+	//     自定义消息接收事件参数
+	public class ReceiveMessageEventArgs
+	{
+		private Message _m;
+
+		//
+		// 摘要:
+		//     返回窗体消息
+		public Message M => _m;
+
+		/// <summary>
+		/// Message is a struct, so this keeps a copy taken when the constructor runs.
+		/// </summary>
+		public ReceiveMessageEventArgs(ref Message m)
+		{
+			_m = m;
+		}
+	}
+}
