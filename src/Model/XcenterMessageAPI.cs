@@ -27,27 +27,24 @@ namespace LCT.Service.MessageCommonXcenter.Model
 		[DllImport("User32.dll", EntryPoint = "SendMessage")]
 		private static extern int SendMessage(int hWnd, int Msg, int wParam, ref COPYDATASTRUCT lParam);
 
-		private static void PackMessageStruct(IntPtr ptr, IntPtr buffer, byte[] utf8Bytes, ref COPYDATASTRUCT cds)
+		private static void PackMessageStruct(IntPtr souWndHandle, IntPtr buffer, byte[] utf8Bytes, ref COPYDATASTRUCT cds)
 		{
-			int num = utf8Bytes.Length;
-			Marshal.Copy(utf8Bytes, 0, buffer, num);
+			Marshal.Copy(utf8Bytes, 0, buffer, utf8Bytes.Length);
 			// dwData carries the sender's window handle so the receiver knows where to reply.
-			cds.dwData = ptr;
+			cds.dwData = souWndHandle;
 			cds.lpData = buffer;
-			cds.cbData = num;
+			cds.cbData = utf8Bytes.Length;
 		}
 
 		public static int SendMessage(IntPtr souWndHandle, string desWndName, string para, ref COPYDATASTRUCT cds)
 		{
 			// FindWindow matches by title alone; if nothing matches, the handle fails the IsWindow
 			// check below.
-			int num = FindWindow(null, desWndName);
-			return SendMessage(souWndHandle, num, para, ref cds);
+			return SendMessage(souWndHandle, FindWindow(null, desWndName), para, ref cds);
 		}
 
 		public static int SendMessage(IntPtr souWndHandle, int desWndHandle, string para, ref COPYDATASTRUCT cds)
 		{
-			int result = 0;
 			// Returns -1 when the handle is not a live window, so -1 means no target rather than a
 			// reply value.
 			if (IsWindow(desWndHandle) == 0)
@@ -61,16 +58,15 @@ namespace LCT.Service.MessageCommonXcenter.Model
 			byte[] bytes = Encoding.UTF8.GetBytes(para);
 			// The buffer only has to outlive the synchronous SendMessage call, so it is freed in
 			// finally.
-			IntPtr intPtr = Marshal.AllocHGlobal(bytes.Length);
+			IntPtr buffer = Marshal.AllocHGlobal(bytes.Length);
 			try
 			{
-				PackMessageStruct(souWndHandle, intPtr, bytes, ref cds);
-				result = SendMessage(desWndHandle, XCENTERID, WPARAM, ref cds);
-				return result;
+				PackMessageStruct(souWndHandle, buffer, bytes, ref cds);
+				return SendMessage(desWndHandle, XCENTERID, WPARAM, ref cds);
 			}
 			finally
 			{
-				Marshal.FreeHGlobal(intPtr);
+				Marshal.FreeHGlobal(buffer);
 			}
 		}
 	}
