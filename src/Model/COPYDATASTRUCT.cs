@@ -3,10 +3,9 @@ using System.Runtime.InteropServices;
 
 namespace LCT.Service.MessageCommonXcenter.Model
 {
-	// 
-	// 摘要:
-	//     封装Window通信结构体
-
+	/// <summary>
+	/// 封装Window通信结构体
+	/// </summary>
 	[StructLayout(LayoutKind.Sequential)]
 	public struct COPYDATASTRUCT
 	{

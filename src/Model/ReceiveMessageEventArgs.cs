@@ -2,16 +2,16 @@ using System.Windows.Forms;
 
 namespace LCT.Service.MessageCommonXcenter.Model
 {
-	//
-	// 摘要:
-	//     自定义消息接收事件参数
+	/// <summary>
+	/// 自定义消息接收事件参数
+	/// </summary>
 	public class ReceiveMessageEventArgs
 	{
 		private Message _m;
 
-		//
-		// 摘要:
-		//     返回窗体消息
+		/// <summary>
+		/// 返回窗体消息
+		/// </summary>
 		public Message M => _m;
 
 		/// <summary>
